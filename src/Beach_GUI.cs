@@ -665,7 +665,12 @@ public class Beach_GUI: MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void Update () {}
+	void Update () {
+		if (toShowLevelFailDialogue.hitPoints <= 0)
+		{
+			ShowLevelFail();
+		}
+	}
 	
 	/// <summary>
 	/// Freezes the game and shows only the fail dialogue. The joystick is hidden so it takes no

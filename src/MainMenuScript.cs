@@ -179,14 +179,13 @@ public class MainMenuScript: MonoBehaviour {
 			level5lock.SetActive(true);
 		}
 
-		// Unlike the other levels, there is no else branch here, so level 6 and 7 locks keep their
-		// scene state at Start; Update then sets them every frame.
 		if(PlayerPrefs.GetInt("level6")==6)
 		{
 			level6lock.SetActive(false);
 		}
 		else
 		{
+			level6lock.SetActive(true);
 		}
 		if(PlayerPrefs.GetInt("level7")==7)
 		{
@@ -194,6 +193,7 @@ public class MainMenuScript: MonoBehaviour {
 		}
 		else
 		{
+			level7lock.SetActive(true);
 		}
 		if(PlayerPrefs.GetInt("level8")==8)
 		{

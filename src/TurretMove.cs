@@ -12,9 +12,7 @@ public class TurretMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Faces the player's position mirrored through the world origin: (3,0,5) becomes
-		// (-3,0,-5).
-		this.transform.LookAt(-targetPlayer.position);
+		this.transform.LookAt(targetPlayer.position);
 
 	}
 }
