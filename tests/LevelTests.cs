@@ -30,7 +30,7 @@ public class LevelTests : HostTest {
 
 	[Fact]
 	public void NoHitPointsFailsTheLevelAfterASecond () {
-		Run ("click one", "destroy Tank", "set Player FPSPlayer.hitPoints 0", "wait 0.9");
+		Run ("load 2", "destroy Tank", "set Player FPSPlayer.hitPoints 0", "wait 0.9");
 		Assert.DoesNotContain ("levelFailDialogue", Active ());
 		Assert.Equal (new[] { "ad: ShowHeyzapp" }, Run ("wait 0.2", "wait 1"));
 		string[] shown = Run ("show");
