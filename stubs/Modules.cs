@@ -158,7 +158,6 @@ namespace UnityEngine
 
 	public class Collision {
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	/// <summary>useGravity is a flag only: nothing falls.</summary>
