@@ -1364,7 +1364,7 @@ public class MainMenuScript: MonoBehaviour {
 	//back to main menu >> from selection panel
 	public void SelectionPanelBackButton()
 	{
-		// Number is not lowered here, so after this button Escape still acts at depth 1.
+		Number--;
 		MainMneuPanel.SetActive (true);
 		//First Panel
 		sceneSelectionPanel.SetActive (false);

@@ -21,10 +21,15 @@ public class MenuTests : HostTest {
 		Assert.Contains ("PalyButton", shown);
 		Assert.Contains ("More", shown);
 		Assert.Equal ("0", Show ("MainMenu", "MainMenuScript.Number"));
+		Restart ();
 		Run ("click PlayButtonFunction", "click SelectionPanelBackButton");
-		Assert.Contains ("PalyButton", Active ());
-		Assert.Equal ("1", Show ("MainMenu", "MainMenuScript.Number"));
-		Run ("click BackButtonFunction", "click HelpButton");
+		shown = Active ();
+		Assert.Contains ("PalyButton", shown);
+		Assert.DoesNotContain ("sceneSelectionPanel", shown);
+		Assert.Equal ("0", Show ("MainMenu", "MainMenuScript.Number"));
+		Assert.Equal (new[] { "ad: ShowStartApp" }, Run ("key Escape"));
+		Assert.Contains ("QuitePanel", Active ());
+		Run ("click NoButton", "click PlayButtonFunction", "click BackButtonFunction", "click HelpButton");
 		Assert.Equal ("1", Show ("MainMenu", "MainMenuScript.Number"));
 		Run ("click HelpBackButton");
 		Assert.Equal ("0", Show ("MainMenu", "MainMenuScript.Number"));
