@@ -666,7 +666,7 @@ public class Beach_GUI: MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (toShowLevelFailDialogue.hitPoints <= 0)
+		if (toShowLevelFailDialogue.hitPoints < 1)
 		{
 			ShowLevelFail();
 		}

@@ -298,8 +298,8 @@ public class FPSPlayer : MonoBehaviour {
 
     void Update () {
        
-        if (hitPoints <= 0) {
-            // This runs every frame while hit points are at or below zero, so the dialogue is
+        if (hitPoints < 1) {
+            // This runs every frame while hit points are below one, so the dialogue is
             // scheduled again and again. ShowLevelFailDialogue checks isadshow so the ad request
             // is sent only once.
             Invoke ("ShowLevelFailDialogue", 1f);
@@ -523,7 +523,7 @@ public class FPSPlayer : MonoBehaviour {
         WeaponBehavior WeaponBehaviorComponent = PlayerWeaponsComponent.CurrentWeaponBehaviorComponent;
         
         // Restart hold to restart level
-        if ( InputComponent.restartHold ) {
+        if ( InputComponent.restartHold && !restarting ) {
             // The time scale is reset so the fade and reload are not frozen by pause or bullet
             // time.
             Time.timeScale = 1;

@@ -1148,6 +1148,7 @@ public class MainMenuScript: MonoBehaviour {
 			if (Input.GetMouseButtonDown (0))
 			{
 				Number--;
+				help = false;
 
 				PalyButton.SetActive (true);
 				MainMneuPanel.SetActive(true);
@@ -1175,6 +1176,7 @@ public class MainMenuScript: MonoBehaviour {
 
 					//building back
 					buildinglevelPanel.SetActive (false);
+					sceneSelectionPanel.SetActive (false);
 
 					PalyButton.SetActive (true);
 
@@ -1189,6 +1191,7 @@ public class MainMenuScript: MonoBehaviour {
 				if (Number == 1)
 				{
 					Number--;
+					help = false;
 
 					PalyButton.SetActive (true);
 					MainMneuPanel.SetActive(true);
@@ -1390,8 +1393,8 @@ public class MainMenuScript: MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Help adds one to the depth, and both the tap handler in Update and HelpBackButton each take
-	/// one off.
+	/// Help adds one to the depth, and whichever of the tap handler in Update, Escape and
+	/// HelpBackButton closes help first takes it off, once.
 	/// </summary>
 	public void HelpButton()
 	{
@@ -1401,7 +1404,11 @@ public class MainMenuScript: MonoBehaviour {
 
 	public void HelpBackButton()
 	{
-		Number--;
+		if (help == true)
+		{
+			Number--;
+		}
+		help = false;
 		PalyButton.SetActive (true);
 		MainMneuPanel.SetActive(true);
 		soundButton.SetActive (true);

@@ -31,8 +31,12 @@ public class MenuTests : HostTest {
 		Assert.Contains ("QuitePanel", Active ());
 		Run ("click NoButton", "click PlayButtonFunction", "click BackButtonFunction", "click HelpButton");
 		Assert.Equal ("1", Show ("MainMenu", "MainMenuScript.Number"));
-		Run ("click HelpBackButton");
+		Run ("key Mouse0", "click HelpBackButton");
 		Assert.Equal ("0", Show ("MainMenu", "MainMenuScript.Number"));
+		Run ("click HelpButton", "key Escape", "key Mouse0", "click HelpButton", "key Mouse0", "key Mouse0");
+		Assert.Equal ("0", Show ("MainMenu", "MainMenuScript.Number"));
+		Run ("key Escape");
+		Assert.Contains ("QuitePanel", Active ());
 	}
 
 	[Fact]
