@@ -535,9 +535,8 @@ public class FPSPlayer : MonoBehaviour {
             foreach ( GameObject child in children ) {
                 MonoBehaviour[] allscripts = child.GetComponentsInChildren<MonoBehaviour>();
                 foreach( MonoBehaviour freescript in allscripts ) {
-                    MonoBehaviour anyscript = freescript as MonoBehaviour;
-                    if (anyscript)
-                        anyscript.enabled = false;
+                    if (freescript)
+                        freescript.enabled = false;
                 }
                 
             }

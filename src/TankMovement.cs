@@ -10,7 +10,7 @@ public class TankMovement : MonoBehaviour {
 
 	public GameObject muzzleFlash;
 	public AudioClip tankFireSound;
-	AudioSource ads;
+	AudioSource audioSource;
 	bool soundPlay;
 
 	public GameObject balood;
@@ -18,8 +18,8 @@ public class TankMovement : MonoBehaviour {
 	public float moveSpeed = 5f;
 	// Use this for initialization
 	void Start () {
-		ads = GetComponent<AudioSource>();
-		ads.clip = tankFireSound;
+		audioSource = GetComponent<AudioSource>();
+		audioSource.clip = tankFireSound;
 		muzzleFlash.SetActive(false);
 		// The string must match the Firing method name. The first shot comes after 2 seconds, then
 		// one every 5 seconds.
@@ -46,13 +46,13 @@ public class TankMovement : MonoBehaviour {
 	void Firing ()
 	{
 		print("Firing");
-		Vector3 r = targetPlayer.position - transform.position;
+		Vector3 toPlayer = targetPlayer.position - transform.position;
 
 		// Aims 2 units above the player's pivot.
-		Vector3 r1 = new Vector3(r.x, r.y+2, r.z);
+		Vector3 aim = new Vector3(toPlayer.x, toPlayer.y+2, toPlayer.z);
 
 
-		if (Physics.Raycast(rayCastPoint.position, r1, out hit, 1000f))
+		if (Physics.Raycast(rayCastPoint.position, aim, out hit, 1000f))
 		{
 
 
@@ -71,7 +71,7 @@ public class TankMovement : MonoBehaviour {
 			}
 
 			muzzleFlash.SetActive(true);
-			ads.PlayOneShot(tankFireSound, 1f);
+			audioSource.PlayOneShot(tankFireSound, 1f);
 		}
 		muzzleFlash.SetActive(false);
 	}
